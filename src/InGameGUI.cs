@@ -246,6 +246,7 @@ public class InGameGUI : MonoBehaviour
     }
     public void update_soldier_killed()
     {
+        enemies_killed_count.text = GameManager.soldier_killed + "";
     }
 
     public void paused_btn_pressed()
@@ -305,6 +306,7 @@ public class InGameGUI : MonoBehaviour
 
     public void rate_us_pressed()
     {
+        UnityEngine.PlayerPrefs.SetInt("rate_us_pressed", 1);
         Application.OpenURL(links.rate_us_link);
         Camera.main.SendMessage("play_click_sound");
     }

@@ -247,6 +247,7 @@ public class weapon_selection : MonoBehaviour
 
     public void rate_us_pressed()
     {
+        PlayerPrefs.SetInt("rate_us_pressed", 1);
       Application.OpenURL(links.rate_us_link);
         Camera.main.SendMessage("Click");
     }

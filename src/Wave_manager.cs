@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Wave_manager : MonoBehaviour
+{
+    public bool is_survival_level = false;
+}
