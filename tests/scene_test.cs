@@ -27,13 +27,15 @@ public abstract class scene_test : IDisposable
 
     protected string logged => log.ToString();
 
-    protected static void start(string scene, params (string key, int value)[] prefs)
+    protected static void start(string scene, params (string key, int value)[] prefs) => start_level(1, scene, prefs);
+
+    protected static void start_level(int level, string scene, params (string key, int value)[] prefs)
     {
         PlayerPrefs.DeleteAll();
         foreach (var (key, value) in prefs)
             PlayerPrefs.SetInt(key, value);
         Time.timeScale = 1;
-        GameManager.level_no = 1;
+        GameManager.level_no = level;
         InGameGUI.ads_counter = 0;
         ads_manager.purchases_paid = false;
         Program.start(scene);
