@@ -49,8 +49,7 @@ public class weapons_upgrade : MonoBehaviour {
 
     public void disable_all()
     {
-        // Slot 0 is skipped here, although activate_weapon also handles index 0.
-        for (int i = 1; i < guns.Length; i++)
+        for (int i = 0; i < guns.Length; i++)
         {
             if (guns[i] != null)
                 guns[i].SetActive(false);

@@ -80,6 +80,9 @@ public class menu_tests : scene_test
         press("upgrade_panel back_pressed");
         Assert.False(shown("upgrade_panel") || shown("gun_3"));
         Assert.True(shown("weapon_selection") && shown("gun_1"));
+
+        press("weapon_selection upgrade_character 0", "upgrade_panel back_pressed");
+        Assert.False(shown("gun_0"));
     }
 
     [Fact]
