@@ -329,7 +329,8 @@ public class InGameGUI : MonoBehaviour
 
     public void buy_button_pressed()
     {
-        adv_obj.SetActive(false);
+        if (adv_obj != null)
+            adv_obj.SetActive(false);
         store_panel.SetActive(true);
         store_panel.SendMessage("set_prev_panel", level_fail_panel);
         Camera.main.SendMessage("play_click_sound");
