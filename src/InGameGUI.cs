@@ -255,8 +255,6 @@ public class InGameGUI : MonoBehaviour
         disable_para_objs();
         GameObject.FindGameObjectWithTag("Player").SendMessage("CrossHairOff");
         pause_panel.SetActive(true);
-        if(adv_obj!=null)
-            adv_obj.SetActive(true);
         // Timescale 0 freezes play while paused. resume_pressed sets it back to 1 and Mode back to
         // 0.
         Time.timeScale = 0;
