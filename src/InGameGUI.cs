@@ -125,16 +125,16 @@ public class InGameGUI : MonoBehaviour
         // survival buttons show only on survival levels.
         if (GameObject.FindGameObjectWithTag("env").GetComponent<Wave_manager>().is_survival_level)
         {
-            foreach (GameObject survival_br_so_fdr in survival_btns)
+            foreach (GameObject survival_btn in survival_btns)
             {
-                survival_br_so_fdr.SetActive(true);
+                survival_btn.SetActive(true);
             }
         }
         else
         {
-            foreach (GameObject survival_br_so_fdr in survival_btns)
+            foreach (GameObject survival_btn in survival_btns)
             {
-                survival_br_so_fdr.SetActive(false);
+                survival_btn.SetActive(false);
             }
         }
     }
