@@ -26,7 +26,7 @@ public class InGameGUI : MonoBehaviour
     private bool game_status;
     private int soldier_killed;
 
-    private int infantry_units_killed;
+    private int humvees_destroyed;
     private int heli_destroyed;
     private int total_coins;
     [HideInInspector]
@@ -453,14 +453,14 @@ public class InGameGUI : MonoBehaviour
 
         disable_para_objs();
         soldier_killed = GameManager.soldier_killed;
-        infantry_units_killed = GameManager.humvee_destroyed;
+        humvees_destroyed = GameManager.humvee_destroyed;
         heli_destroyed = GameManager.heli_destroyed;
 
         // Random.Range with int bounds excludes the maximum, so ran is 3, 4 or 5. Example: 10
         // soldiers, 2 humvees and 1 heli with ran 4 give 40 + 10 + 10 = 60 coins.
         int ran = Random.Range(3, 6);
         game_end_enimies_killed_count.text = soldier_killed + "";
-        total_coins = (soldier_killed * ran) + (infantry_units_killed * 5) + (heli_destroyed *10);
+        total_coins = (soldier_killed * ran) + (humvees_destroyed * 5) + (heli_destroyed *10);
 
 
 
