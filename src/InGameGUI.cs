@@ -456,11 +456,12 @@ public class InGameGUI : MonoBehaviour
         humvees_destroyed = GameManager.humvee_destroyed;
         heli_destroyed = GameManager.heli_destroyed;
 
-        // Random.Range with int bounds excludes the maximum, so ran is 3, 4 or 5. Example: 10
-        // soldiers, 2 humvees and 1 heli with ran 4 give 40 + 10 + 10 = 60 coins.
-        int ran = Random.Range(3, 6);
+        // Random.Range with int bounds excludes the maximum, so coins_per_soldier is 3, 4 or 5.
+        // Example: 10 soldiers, 2 humvees and 1 heli with coins_per_soldier 4 give 40 + 10 + 10 =
+        // 60 coins.
+        int coins_per_soldier = Random.Range(3, 6);
         game_end_enimies_killed_count.text = soldier_killed + "";
-        total_coins = (soldier_killed * ran) + (humvees_destroyed * 5) + (heli_destroyed *10);
+        total_coins = (soldier_killed * coins_per_soldier) + (humvees_destroyed * 5) + (heli_destroyed *10);
 
 
 
