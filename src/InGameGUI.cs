@@ -688,15 +688,15 @@ public class InGameGUI : MonoBehaviour
         double_coins_text.text = total_coins+"";
         game_end_total_coins.text = total_coins+"";
     }
-    const int share_str=100;
+    const int share_coins=100;
     public void share_add_coins()
     {
         // Sharing adds a fixed 100 coins to both the stored balance and the shown end total.
         int this_coins_total = UnityEngine.PlayerPrefs.GetInt("total_coins");
-        this_coins_total = this_coins_total + share_str;
+        this_coins_total = this_coins_total + share_coins;
         
         UnityEngine.PlayerPrefs.SetInt("total_coins",this_coins_total);
-        total_coins = total_coins + share_str;
+        total_coins = total_coins + share_coins;
         game_end_total_coins.text = total_coins+"";
     }
 	
