@@ -703,16 +703,16 @@ public class InGameGUI : MonoBehaviour
     public void share_game()
     {
         UnityEngine.PlayerPrefs.SetInt("share_us_propmt",1);
-        Share oSocial=(Share)FindObjectOfType(typeof(Share));
-        oSocial.share_game();
+        Share share_script=(Share)FindObjectOfType(typeof(Share));
+        share_script.share_game();
         share_add_coins();
         share_added_coins.SetActive(true);
     }
     public void simple_share()
     {
         
-        Share oSocial = (Share)FindObjectOfType(typeof(Share));
-        oSocial.share_game();
+        Share share_script = (Share)FindObjectOfType(typeof(Share));
+        share_script.share_game();
     }
    
     public void share_close_btn()
