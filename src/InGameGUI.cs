@@ -580,13 +580,13 @@ public class InGameGUI : MonoBehaviour
 
     public void check_for_rockets()
     {
-        int lefts = UnityEngine.PlayerPrefs.GetInt("saved_missiles", 0);
-        print(lefts);
+        int saved_missiles = UnityEngine.PlayerPrefs.GetInt("saved_missiles", 0);
+        print(saved_missiles);
         // The stored missile count can only go down. Example: with 5 saved, 3 remaining stores 3,
         // but 7 remaining leaves 5.
-        if (rocket_remaining > lefts)
+        if (rocket_remaining > saved_missiles)
         {
-            UnityEngine.PlayerPrefs.SetInt("saved_missiles", lefts);
+            UnityEngine.PlayerPrefs.SetInt("saved_missiles", saved_missiles);
             
         }
         else
