@@ -37,13 +37,13 @@ public class weapon_selection : MonoBehaviour
     public void activate_weapon()
 
     {
-        int temp = game_data.Instance.get_ist_weapon_no();
+        int stored_weapon_no = game_data.Instance.get_ist_weapon_no();
         for (int i = 1; i < guns.Length; i++)
         {
-            if (i == temp)
+            if (i == stored_weapon_no)
            {
                 //make character model active 
-                if (temp < guns.Length)
+                if (stored_weapon_no < guns.Length)
                 {
                    guns[i].SetActive(true);
                     characters_script.make_charater_on(i);
@@ -52,7 +52,7 @@ public class weapon_selection : MonoBehaviour
 
                 else
                 {
-                    temp = 1;
+                    stored_weapon_no = 1;
                     guns[i].SetActive(true);
                     characters_script.make_charater_on(i);
                     select_btn_text_field[i].text = "SELECTED";
@@ -68,14 +68,14 @@ public class weapon_selection : MonoBehaviour
 
         }//for
 
-        current_weapon = temp;
+        current_weapon = stored_weapon_no;
 
         // A stored weapon number of 0 falls back to weapon 1.
-        if (temp == 0)
+        if (stored_weapon_no == 0)
         {
-            temp = 1;
-            guns[temp].SetActive(true);
-            characters_script.make_charater_on(temp);
+            stored_weapon_no = 1;
+            guns[stored_weapon_no].SetActive(true);
+            characters_script.make_charater_on(stored_weapon_no);
             current_weapon = 1;
         }
     }
