@@ -160,9 +160,8 @@ public class InGameGUI : MonoBehaviour
         player_damage_script = GameObject.FindGameObjectWithTag("Player").GetComponent<player_damage_controller>();
 
         update_soldier_killed();
-        int player_damage_cal = 0;
         // Zero damage draws full health at the start.
-        health_changes(player_damage_cal);
+        health_changes(0);
         if (GameObject.FindGameObjectWithTag("Player") != null)
         {
             player = GameObject.FindGameObjectWithTag("Player");
@@ -443,7 +442,7 @@ public class InGameGUI : MonoBehaviour
     {
         Show_Banner();
         // Every show_values in the scene is shown, not only those under this HUD.
-        show_values[] all_shows_objs = (show_values[])FindObjectsOfType<show_values>();
+        show_values[] all_shows_objs = FindObjectsOfType<show_values>();
         foreach (show_values objs_to_shows in all_shows_objs)
         {
             objs_to_shows.show();
