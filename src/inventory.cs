@@ -67,8 +67,6 @@ public int weapon_number = 1;
 
     public void show_total_coins()
     {
-        int coins = PlayerPrefs.GetInt("total_coins", 0);
-
         show_values [] items = FindObjectsOfType(typeof(show_values)) as show_values[];
         foreach (var item in items)
         {

@@ -158,8 +158,6 @@ public class weapon_selection : MonoBehaviour
 
     public void show_total_coins()
     {
-        int coins = PlayerPrefs.GetInt("total_coins", 0);
-
         show_values[] items = FindObjectsOfType(typeof(show_values)) as show_values[];
         foreach (var item in items)
         {
