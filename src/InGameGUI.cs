@@ -402,7 +402,7 @@ public class InGameGUI : MonoBehaviour
 
     public void Mission_Success()
     {
-        base.SendMessage("player_won");
+        SendMessage("player_won");
     }
     public void game_is_ended(bool status)
     {
